@@ -169,6 +169,7 @@ namespace FireFangFighter
             for (int a = 0; a < 4; a++)
             {
                 gtmp = Elrivex_Scene444.Instance.GetPool().GameObjectPoolGetInfo(bullet4);
+                Elrivex_Scene444.Instance.EnemyBulletList.Add(gtmp);
                 gtmp.transform.position = pos3.position;
                 gtmp.GetComponent<enemyBulletMove4>().Init(Angles[a]);
             }
