@@ -86,15 +86,17 @@ namespace UnityEngine
                     Collider2D a = colliders[i], b = colliders[j];
                     if (!Live(a) || !Live(b) || !a.Overlaps(b))
                         continue;
-                    now.Add((a, b));
-                    if (touching.Contains((a, b)))
-                        continue;
-                    foreach (MonoBehaviour behaviour in a.gameObject.Behaviours())
-                        behaviour.Send("OnTriggerEnter2D", b);
-                    if (!Live(a) || !Live(b))
-                        continue;
-                    foreach (MonoBehaviour behaviour in b.gameObject.Behaviours())
-                        behaviour.Send("OnTriggerEnter2D", a);
+                    if (!touching.Contains((a, b)))
+                    {
+                        foreach (MonoBehaviour behaviour in a.gameObject.Behaviours())
+                            behaviour.Send("OnTriggerEnter2D", b);
+                        if (Live(a) && Live(b))
+                            foreach (MonoBehaviour behaviour in b.gameObject.Behaviours())
+                                behaviour.Send("OnTriggerEnter2D", a);
+                    }
+                    // A contact that a handler ended by switching a side off starts again later.
+                    if (Live(a) && Live(b))
+                        now.Add((a, b));
                 }
             }
             touching = now;
