@@ -11,21 +11,20 @@ namespace UnityEngine
         public string name;
 
         /// <summary>
-        /// Clones the whole hierarchy with every component's field values. References into the
+        /// Clones a GameObject's whole hierarchy with every component's field values. References into the
         /// cloned hierarchy point at the clone's objects; arrays and lists get their own copies.
         /// </summary>
         public static T Instantiate<T>(T original) where T : Object
         {
-            GameObject source = original as GameObject ?? ((Component)(Object)original).gameObject;
             var map = new Dictionary<Object, Object>();
-            GameObject clone = source.Clone(map);
+            GameObject clone = ((GameObject)(Object)original).Clone(map);
             foreach (Object copy in map.Values)
             {
                 if (copy is Component component)
                     component.RemapFields(map);
             }
             clone.EnableBehaviours();
-            return (T)map[original];
+            return (T)(Object)clone;
         }
     }
 
