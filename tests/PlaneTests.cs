@@ -12,6 +12,7 @@ public class PlaneTests : SceneTest
         float startX = plane.transform.position.x;
         Assert.Equal(5, plane.transform.position.y);
         PolygonCollider2D collider = plane.GetComponent<PolygonCollider2D>();
+        Hit(plane);
         RunUntil(() => collider.enabled);
         Assert.InRange(plane.transform.position.y, 3.4f, 3.5f);
         Assert.NotNull(Assert.Single(scene.EnemyBulletList).GetComponent<enemyBulletMove1>());
